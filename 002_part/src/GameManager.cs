@@ -95,9 +95,9 @@ public class GameManager : MonoBehaviour
 		{
 				if(GameState == GameStates.AtGamePlay)
 				{
-						// The clock runs only on Speed levels and only during play, so pausing
+						// The clock runs only on ReachTheDestination levels and only during play, so pausing
 						// freezes TimeInSec.
-						if(LevelInfo.myScript.LevelType == LevelInfo.LevelTypes.Speed)
+						if(LevelInfo.myScript.LevelType == LevelInfo.LevelTypes.ReachTheDestination)
 						{
 								Timer ();
 						}

@@ -56,6 +56,7 @@ public class MenuManager : MonoBehaviour {
 		RS_SetPrefsHash.myScript.SetHashPrefs_Int(MyGamePrefs.Selected_LevelNo, 1);
 		RS_SetPrefsHash.myScript.SetHashPrefs_Int(MyGamePrefs.Selected_LevelNoVs, 1);
 		RS_SetPrefsHash.myScript.SetHashPrefs_Int(MyGamePrefs.Selected_GameMode, 1);
+		RS_SetPrefsHash.myScript.SetHashPrefs_Int(MyGamePrefs.Selected_Vehicle, 1);
 		
 		
 		

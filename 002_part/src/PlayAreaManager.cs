@@ -68,11 +68,11 @@ public class PlayAreaManager : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Only CompeleteLevel shows an intro panel. Lava levels win over star levels, and both freeze
+	/// Only Carrer shows an intro panel. Lava levels win over star levels, and both freeze
 	/// time until Panel_Out.
 	/// </summary>
 	public void Check_LevelType(){
-		if(GameManager.myScript.GameType == GameManager.GameTypes.CompeleteLevel){
+		if(GameManager.myScript.GameType == GameManager.GameTypes.Carrer){
 			if(MyGamePrefs.LavaLevles.Contains(LevelManager.myScript.SelectedLevel)){
 				Panel_StopVehicle.gameObject.SetActive(true);
 				Time.timeScale = 0.0f;

@@ -51,7 +51,7 @@ public class SoundsManager : MonoBehaviour {
 	/// None and unlisted values do nothing. Menu and upgrade music use 0.65, the play area 0.25,
 	/// race tracks 0.05 and the blast 1. The two-argument form passes no volume.
 	/// </summary>
-	public void PlaySound(Sounds _sound, bool _isloop){
+	public void PlaySound(Sounds _sound, bool _isloop = false){
 		switch(_sound){
 			case Sounds.MenuBG:
 				PlaySound(Sound_MenuBG, 0.65f, 1f , _isloop);
