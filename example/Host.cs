@@ -203,6 +203,7 @@ public static class Host
             Slider slider = go.GetComponent<Slider>();
             Animator animator = go.GetComponent<Animator>();
             AudioSource sound = go.GetComponent<AudioSource>();
+            Renderer texture = go.GetComponent<Renderer>();
             if (text != null && text.enabled && text.color.a > 0.005f)
                 Console.WriteLine("text " + path + " \"" + text.text + "\"");
             if (image != null && image.enabled && image.color.a > 0.005f)
@@ -212,6 +213,8 @@ public static class Host
                 Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "slider {0} value {1:F2} of {2:F2}", path, slider.value, slider.maxValue));
             if (animator != null)
                 Console.WriteLine("animator " + path + " Anim " + animator.GetBool("Anim"));
+            if (texture != null)
+                Console.WriteLine("texture " + path + " offset " + texture.material.GetTextureOffset("_MainTex"));
             if (sound != null && sound.isPlaying)
                 Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "sound {0} volume {1:F2}{2}", go.name, sound.volume, sound.loop ? " loop" : ""));
         }

@@ -13,6 +13,7 @@ public static class Scenes
     public const int Tracks = 25;
     public const int Trucks = 6;
     public const float GhostSeconds = 15f;
+    public const float EndX = 200f;
     public static readonly float[] StarTimes = { 20f, 30f, 40f };
 
     // Fields that are empty in the scenes: the scripts set them at run time.
@@ -27,10 +28,6 @@ public static class Scenes
         Engine.Register("3_Game_Greenery", Race);
     }
 
-    public static float EndX(int track)
-    {
-        return 100f + 10f * track;
-    }
 
     public static int Coins(int track)
     {
@@ -129,7 +126,7 @@ public static class Scenes
 
         LevelManager levels = Script<LevelManager>("LevelManager", managers);
         levels.Stars_PlayArea = Enumerable.Range(1, 3).Select(n => Part<Image>("Star" + n, play.Panel_ReachStar.transform).gameObject).ToArray();
-        levels.HitStars_PlayArea = Enumerable.Range(1, 3).Select(n => Part<Image>("HitStar" + n, play.Panel_HitStar.transform).gameObject).ToArray();
+        levels.HitStars_PlayArea = Enumerable.Range(1, 3).Select(n => Part<Image>("HitStar" + n, play.Panel_HitStar.transform, false).gameObject).ToArray();
         levels.LevelObj = Enumerable.Range(1, Tracks).Select(TrackPrefab).ToArray();
 
         Tween_LC complete = Fill(Script<Tween_LC>("Tween_LC", canvas));
@@ -139,7 +136,7 @@ public static class Scenes
         reached.Panel_Crash.SetActive(false);
         Tween_TimeUp timeUp = Fill(Script<Tween_TimeUp>("Tween_TimeUp", canvas));
         game.Text_TotalCash = new[] { Part<Text>("Text_Cash", complete.Panel.transform), Part<Text>("Text_Cash", crash.Panel.transform),
-                                      Part<Text>("Text_Cash", reached.Panel.transform), Part<Text>("Text_Cash", timeUp.Panel.transform) };
+                                      Part<Text>("Text_Cash", timeUp.Panel.transform) };
 
         GameObject camera = Obj("Main Camera", null);
         camera.AddComponent<SlideCameraNew>().Offset = new Vector3(-8f, 4f, 0f);
@@ -196,14 +193,14 @@ public static class Scenes
         info.LevelCoins = Coins(n);
         info.Point_Start = Obj("Point_Start", path.transform);
         info.Point_End = Obj("Point_End", path.transform);
-        info.Point_End.transform.localPosition = new Vector3(EndX(n), 0f, 0f);
+        info.Point_End.transform.localPosition = new Vector3(EndX, 0f, 0f);
         if (info.LevelType == LevelInfo.LevelTypes.HittingObjects)
         {
             for (int s = 1; s <= 3; s++)
             {
-                GameObject star = Obj("Star" + s, path.transform);
-                star.tag = "StarC" + s;
-                star.transform.localPosition = new Vector3(EndX(n) * s / 4f, 1f, 0f);
+                GameObject star = Obj("StarC" + s, path.transform);
+                star.tag = star.name;
+                star.transform.localPosition = new Vector3(EndX * s / 4f, 1f, 0f);
                 star.AddComponent<BoxCollider>();
                 Obj("Glow", star.transform);
             }
@@ -235,8 +232,8 @@ public static class Scenes
     {
         LevelsAI ai = Script<LevelsAI>("LevelsAI" + n, parent);
         int samples = (int)(GhostSeconds / Engine.FrameTime);
-        Vector3 speed = new Vector3(EndX(n) / GhostSeconds, 0f, 0f);
-        ai.Target_Position = Enumerable.Range(0, samples).Select(i => new Vector3(EndX(n) * i / (samples - 1), 1f, 0f)).ToList();
+        Vector3 speed = new Vector3(EndX / GhostSeconds, 0f, 0f);
+        ai.Target_Position = Enumerable.Range(0, samples).Select(i => new Vector3(EndX * i / (samples - 1), 1f, 0f)).ToList();
         ai.Target_Rotation = Enumerable.Repeat(Quaternion.identity, samples).ToList();
         ai.Target_Velocity = Enumerable.Repeat(speed, samples).ToList();
         ai.Target_AngularVelocity = Enumerable.Repeat(Vector3.zero, samples).ToList();
