@@ -31,7 +31,7 @@ public static class Scenes
 
     public static int Coins(int track)
     {
-        return 100 + 20 * track;
+        return 150 + 7 * track;
     }
 
     static void Menu()

@@ -82,9 +82,11 @@ namespace UnityEngine
             frame++;
             Time.deltaTime = FrameTime * Time.timeScale;
             Time.time += Time.deltaTime;
+            // Start runs for scripts woken by other scripts' Start too, before this frame's updates.
+            List<MonoBehaviour> waiting;
+            while ((waiting = Behaviours().Where(b => !b.started && Running(b)).ToList()).Count > 0)
+                waiting.ForEach(Ready);
             List<MonoBehaviour> behaviours = Behaviours();
-            foreach (MonoBehaviour b in behaviours)
-                Ready(b);
             foreach (Timed t in invokes.Where(t => Time.time >= t.due && frame > t.after).OrderBy(t => t.due).ToList())
             {
                 if (t.owner == null)

@@ -16,6 +16,15 @@ public static class Play
         Host.Start();
     }
 
+    /// <summary>From the menu into a race of that mode and track; not the first race, so no help.</summary>
+    public static void Race(int mode, int track)
+    {
+        Menu();
+        PlayerPrefs.SetString("NEEDHELP", "DONE");
+        Do("MenuManager.SelectMode " + mode, (mode == 1 ? "MenuManager.BtnAct_Level " : "MenuManager.BtnAct_LevelVs ") + track,
+           "MenuManager.LoadGame", "wait 0.04");
+    }
+
     public static void Do(params string[] lines)
     {
         foreach (string line in lines)
