@@ -53,7 +53,7 @@ namespace UnityEngine
             invokes.Clear();
             routines.Clear();
             destroys.Clear();
-            PlayerPrefs.values.Clear();
+            PlayerPrefs.DeleteAll();
             pending = null;
             Application.loadedLevelName = "";
             Time.time = 0f;
