@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Upgrade screen, hidden in Awake; Tween_In slides it in like the pack shop and sets the menu state
-/// to Upgrade.
+/// Upgrade screen, hidden in Awake; Tween_In slides it in like the pack shop.
 /// </summary>
 public class Tween_Upgrade : MonoBehaviour
 {
@@ -20,7 +19,6 @@ public class Tween_Upgrade : MonoBehaviour
     public void Tween_In()
     {
         gameObject.SetActive(true);
-        MenuManager.myScript.GameState = MenuManager.GameStates.Upgrade;
 
         AlphaScript.AlphFade(AlphaBG.gameObject, 0.9f, 0.25f, 0f, iTween.EaseType.linear, true);
         iTween.MoveFrom(Panel.gameObject, iTween.Hash("x", Panel.gameObject.transform.localPosition.x - 50f, "time", 1f, "delay", 0, "easeType", iTween.EaseType.linear, "islocal", true));
