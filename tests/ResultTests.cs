@@ -96,13 +96,16 @@ public class ResultTests
     [Fact]
     public void J18_ResultsButtonsLeadOn()
     {
+        // From the last track, which unlocks nothing further.
         foreach ((int mode, System.Func<GameObject> screen) in new (int, System.Func<GameObject>)[]
                  { (1, () => Tween_SelectTrack.myScript.gameObject), (2, () => Tween_SelectTrackVS.myScript.gameObject) })
         {
-            Play.Race(mode, 4);
+            Play.Race(mode, 25);
             Play.Do("GameManager.LC_Cal", "GameManager.BtnAct_NextLC", "wait 0.04");
             Assert.Equal("Menu", Application.loadedLevelName);
             Assert.True(screen().activeSelf);
+            Assert.Equal("Track 25", (mode == 1 ? MenuManager.myScript.Text_LevelNo : MenuManager.myScript.Text_LevelNoVs).text);
+            Assert.Equal(25, PlayerPrefs.GetInt(mode == 1 ? MyGamePrefs.Unlkd_LevelNo : MyGamePrefs.Unlkd_LevelNoVs));
         }
 
         Play.Race(1, 4);
@@ -163,10 +166,13 @@ public class ResultTests
         Assert.Equal(1, LevelInfo.myScript.CollectedStars);
         Assert.True(LevelManager.myScript.HitStars_PlayArea[0].activeSelf);
         Assert.False(LevelManager.myScript.HitStars_PlayArea[1].activeSelf);
-        Play.Do("GameManager.Call_LFBlast", "wait 2.1");
+        Play.Do("GameManager.ApplyDamage 100", "wait 2.1");
         Assert.Equal("2 of 3", PlayAreaManager.myScript.Panel_Rounds.transform.GetChild(0).GetComponent<Text>().text);
         Assert.NotNull(GameManager.myScript.MyPlayer);
-        Play.Do("GameManager.Call_LFBlast", "wait 2.1", "GameManager.Call_LFBlast", "wait 0.9");
+        Assert.Equal("100%", GameManager.myScript.Text_Health.text);
+        Play.Do("GameManager.ApplyDamage 100", "wait 2.1");
+        Assert.Equal("3 of 3", PlayAreaManager.myScript.Panel_Rounds.transform.GetChild(0).GetComponent<Text>().text);
+        Play.Do("GameManager.Call_LFBlast", "wait 0.9");
         Assert.False(Tween_LC.myScript.gameObject.activeSelf);
         Play.Do("wait 0.2");
         Assert.True(Tween_LC.myScript.gameObject.activeSelf);

@@ -335,8 +335,8 @@ public class GameManager : MonoBehaviour
 				}
 
 				// Only finishing the highest unlocked level unlocks the next one, so replays
-				// unlock nothing.
-				if(PlayerPrefs.GetInt(MyGamePrefs.Unlkd_LevelNo) <= PlayerPrefs.GetInt(MyGamePrefs.Selected_LevelNo))
+				// unlock nothing, and the last level has no next one.
+				if(PlayerPrefs.GetInt(MyGamePrefs.Unlkd_LevelNo) <= PlayerPrefs.GetInt(MyGamePrefs.Selected_LevelNo) && PlayerPrefs.GetInt(MyGamePrefs.Unlkd_LevelNo) < MyGamePrefs.Level_BestTime.Length)
 				{
 						PlayerPrefs.SetInt(MyGamePrefs.Unlkd_LevelNo, PlayerPrefs.GetInt(MyGamePrefs.Unlkd_LevelNo)+1);
 				}
@@ -389,7 +389,7 @@ public class GameManager : MonoBehaviour
 						}
 				}
 
-				if(PlayerPrefs.GetInt(MyGamePrefs.Unlkd_LevelNoVs) <= PlayerPrefs.GetInt(MyGamePrefs.Selected_LevelNoVs))
+				if(PlayerPrefs.GetInt(MyGamePrefs.Unlkd_LevelNoVs) <= PlayerPrefs.GetInt(MyGamePrefs.Selected_LevelNoVs) && PlayerPrefs.GetInt(MyGamePrefs.Unlkd_LevelNoVs) < MyGamePrefs.Level_BestTimeVs.Length)
 				{
 						PlayerPrefs.SetInt(MyGamePrefs.Unlkd_LevelNoVs, PlayerPrefs.GetInt(MyGamePrefs.Unlkd_LevelNoVs)+1);
 				}
@@ -482,6 +482,9 @@ public class GameManager : MonoBehaviour
 	public void ReInstantiate()
 	{
 		Check_Vehicle (Selected_VehicleNo);
+		Health = 100;
+		Text_Health.text = "" + Health + "%";
+		ValueTo.SetValueTo(HealthBar_Green.gameObject, (Health/100.0f), 0.5f, 0.0f, iTween.EaseType.linear);
 		PlayAreaManager.myScript.Panel_Rounds.transform.GetChild(0).GetComponent<Text>().text = "" + LevelInfo.myScript.RoundsCount +   " of "+3;
 	}
 
