@@ -78,7 +78,7 @@ public class RaceTests
     {
         Play.Race(1, 4);
         Play.Do("GameManager.SetGameState 1", "wait 5");
-        Assert.Equal("00:05:0s", GameManager.myScript.Text_CurrentTime.text);
+        Assert.Equal("00:05:00s", GameManager.myScript.Text_CurrentTime.text);
         Assert.Equal(3, LevelManager.myScript.CurrentStarCount);
         (float wait, int stars, string target)[] tiers = { (16f, 2, "00:30:00s"), (10f, 1, "00:40:00s"), (10f, 0, "--:--:--") };
         foreach ((float wait, int stars, string target) in tiers)
@@ -92,13 +92,21 @@ public class RaceTests
     }
 
     [Fact]
-    public void TheClockTextIsCeiledSecondsAndTwoDigitsOfMilliseconds()
+    public void TheClockAndTargetTextsAreCeiledSecondsAndHundredths()
     {
         Play.Race(1, 4);
         Play.Do("PlayAreaManager.BtnAct_Pause", "wait 0.02");
+        LevelInfo level = LevelManager.myScript.CurrentLevel.GetComponent<LevelInfo>();
+        level.LevelStarTimes[1] = 29.25f;
+        level.Set_Timer();
+        Assert.Equal("00:30:25s", GameManager.myScript.Text_TargetTime.text);
+
         GameManager.myScript.TimeInSec = 65.25f;
         GameManager.myScript.Timer();
-        Assert.Equal("01:06:50s", GameManager.myScript.Text_CurrentTime.text);
+        Assert.Equal("01:06:25s", GameManager.myScript.Text_CurrentTime.text);
+        GameManager.myScript.TimeInSec = 3.07f;
+        GameManager.myScript.Timer();
+        Assert.Equal("00:04:07s", GameManager.myScript.Text_CurrentTime.text);
     }
 
     [Fact]

@@ -28,7 +28,10 @@ public class ResultTests
     {
         NewestTrack4();
         int before = Cash;
-        Play.Do("wait 5", "GameManager.LC_Cal", "wait 1.5");
+        Play.Do("wait 5", "GameManager.LC_Cal", "wait 0.5");
+        Assert.True(Playing(SoundsManager.myScript.Sound_LC));
+        Play.Do("wait 1");
+        Assert.Equal(0f, SoundsManager.myScript.Sound_PlayAreaBG.GetComponent<AudioSource>().volume);
         Assert.True(Tween_LC.myScript.gameObject.activeSelf);
         Assert.Equal("Marvellous!", Tween_LC.myScript.Text_Appriciation.GetComponent<Text>().text);
         Assert.All(Tween_LC.myScript.Stars, s => Assert.True(s.activeSelf));

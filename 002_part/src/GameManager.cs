@@ -136,15 +136,15 @@ public class GameManager : MonoBehaviour
 				TimeInSec += Time.deltaTime;
 
 				// Minutes and seconds come from the time rounded up. For example, 65.25 s gives
-				// 66, so min is 1 and Sec is 6, and MilliSec is 65250 % 100 = 50, shown as
-				// "01:06:50s".
+				// 66, so min is 1 and Sec is 6, and MilliSec is the hundredths, 6525 % 100 = 25,
+				// shown as "01:06:25s".
 				min = Mathf.CeilToInt (TimeInSec)/60;
 				Sec = Mathf.CeilToInt (TimeInSec)%60;
-				MilliSec = Mathf.CeilToInt (TimeInSec*1000)%100;
+				MilliSec = Mathf.CeilToInt (TimeInSec*100)%100;
 
 				// This text is also saved as the best-time string, so changing the format changes
 				// the stored records.
-				Text_CurrentTime.text = "" + min.ToString("00") + ":" + Sec.ToString("00") + ":" + MilliSec.ToString("0") + "s";
+				Text_CurrentTime.text = "" + min.ToString("00") + ":" + Sec.ToString("00") + ":" + MilliSec.ToString("00") + "s";
 
 				// This runs every frame the condition holds and stops only once CurrentStarCount
 				// is 0.
@@ -349,6 +349,12 @@ public class GameManager : MonoBehaviour
 						MyAdsManager.myScript.CheckAch_Unlock();
 						// This runs after the unlock, so the leaderboard receives the new count.
 						MyAdsManager.myScript.Push_LB(PlayerPrefs.GetInt(MyGamePrefs.Unlkd_LevelNo));
+				}
+
+				if(SoundsManager.myScript != null)
+				{
+						SoundsManager.myScript.StopAllSounds();
+						SoundsManager.myScript.PlaySound(SoundsManager.Sounds.LC, false);
 				}
 
 		}

@@ -83,7 +83,7 @@ public class LevelInfo : MonoBehaviour
             // shown as 01:16.
             float minutes = Mathf.CeilToInt(LevelStarTimes[TempCountTime - 1]) / 60;
             float seconds = Mathf.CeilToInt(LevelStarTimes[TempCountTime - 1]) % 60;
-            float miliseconds = Mathf.CeilToInt(LevelStarTimes[TempCountTime - 1]*1000) % 100;
+            float miliseconds = Mathf.CeilToInt(LevelStarTimes[TempCountTime - 1]*100) % 100;
             GameManager.myScript.Text_TargetTime.text = string.Empty + minutes.ToString("00") + ":" + seconds.ToString("00")+":"+miliseconds.ToString("00")+"s";
             print("Temp Count : " + TempCountTime);
         }

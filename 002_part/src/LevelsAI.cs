@@ -85,6 +85,7 @@ public class LevelsAI : MonoBehaviour
 
     public void PlayBackGhost()
     {
+        CurrentFrame = 0;
 
         play = true;
         record = false;

@@ -59,9 +59,8 @@ public class Tween_Crash : MonoBehaviour
         // panel.
         AlphaScript.AlphFade(Text_Wrecked.gameObject, 1f, 0.5f, 0.3f, iTween.EaseType.easeInOutQuad, true);
 
-        // The start x is taken from Panel, not from CrashImage, so the image slides from 50 units
-        // left of the panel's x, not of its own.
-        iTween.MoveFrom(CrashImage.gameObject, iTween.Hash("x", Panel.gameObject.transform.localPosition.x - 50, "time", 0.5f, "delay", 0,
+        // The image slides in from 50 units left of its own layout position.
+        iTween.MoveFrom(CrashImage.gameObject, iTween.Hash("x", CrashImage.gameObject.transform.localPosition.x - 50, "time", 0.5f, "delay", 0,
                                           "easeType", iTween.EaseType.easeInOutQuad, "islocal", true));
         AlphaScript.AlphFade(CrashImage.gameObject, 1f, 0.5f, 0f, iTween.EaseType.easeInOutQuad, true);
 

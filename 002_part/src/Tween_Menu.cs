@@ -116,10 +116,10 @@ public class Tween_Menu : MonoBehaviour
         AlphaScript.AlphFade(Ttl_Fog.gameObject, 0f, 0f, 0f, iTween.EaseType.easeInOutQuad, true);
         AlphaScript.AlphFade(Ttl_Black.gameObject, 0f, 0f, 0f, iTween.EaseType.easeInOutQuad, true);
 
-        // Btn_Coins gets no shrink here, though Tween_In scales it up with the rest.
         iTween.ScaleTo(Btn_Ach.gameObject, iTween.Hash("x", 0, "y", 0, "time", 0.25f, "delay", 0f, "easeType", iTween.EaseType.spring, "islocal", true));
         iTween.ScaleTo(Btn_Sign.gameObject, iTween.Hash("x", 0, "y", 0, "time", 0.25f, "delay", 0f, "easeType", iTween.EaseType.spring, "islocal", true));
         iTween.ScaleTo(Btn_Lb.gameObject, iTween.Hash("x", 0, "y", 0, "time", 0.25f, "delay", 0f, "easeType", iTween.EaseType.spring, "islocal", true));
+        iTween.ScaleTo(Btn_Coins.gameObject, iTween.Hash("x", 0, "y", 0, "time", 0.25f, "delay", 0f, "easeType", iTween.EaseType.spring, "islocal", true));
         iTween.ScaleTo(BtnPlay.gameObject, iTween.Hash("x", 0, "y", 0, "time", 0.25f, "delay", 0f, "easeType", iTween.EaseType.spring, "islocal", true));
         iTween.ScaleTo(Btn_Set.gameObject, iTween.Hash("x", 0, "y", 0, "time", 0.25f, "delay", 0f, "easeType", iTween.EaseType.spring, "islocal", true));
         iTween.ScaleTo(Btn_Store.gameObject, iTween.Hash("x", 0, "y", 0, "time", 0.25f, "delay", 0f, "easeType", iTween.EaseType.spring, "islocal", true));
