@@ -14,7 +14,7 @@ public class GhostTests
     }
 
     [Fact]
-    public void J25_TheGhostReplaysTheRunAndFinishingFirstWins()
+    public void TheGhostReplaysTheRunAndFinishingFirstWins()
     {
         Play.Race(2, 5);
         Play.Do("GameManager.SetGameState 1");

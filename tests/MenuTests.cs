@@ -17,7 +17,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J1_FirstLaunchWritesTheDefaultsAndOpensTheMainMenu()
+    public void FirstLaunchWritesTheDefaultsAndOpensTheMainMenu()
     {
         Play.Menu();
         Assert.Equal(25, PlayerPrefs.GetInt(MyGamePrefs.Unlkd_LevelNo));
@@ -60,7 +60,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J2_TheWelcomeGiftAddsFiveHundredOnce()
+    public void TheWelcomeGiftAddsFiveHundredOnce()
     {
         Play.Menu();
         Play.Do("wait 4");
@@ -76,7 +76,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J3_TheMenuOpensWhereTheRaceSentItAndForgetsIt()
+    public void TheMenuOpensWhereTheRaceSentItAndForgetsIt()
     {
         Play.Menu();
         (string cameFrom, System.Func<GameObject> screen)[] routes =
@@ -95,7 +95,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J4_ModeSelectSavesTheMode()
+    public void ModeSelectSavesTheMode()
     {
         Play.Menu();
         Play.Do("wait 3", "Tween_Menu.Tween_MenuOut", "Tween_Mode.Tween_In");
@@ -109,7 +109,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J5_CareerTrackPickShowsTheTrack()
+    public void CareerTrackPickShowsTheTrack()
     {
         Play.Menu();
         Play.Do("Tween_SelectTrack.Tween_In");
@@ -148,7 +148,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J6_VersusTrackPickUsesTheVersusKeys()
+    public void VersusTrackPickUsesTheVersusKeys()
     {
         Play.Menu();
         PlayerPrefs.SetString(MyGamePrefs.Level_StarsVs, "0000003" + new string('0', 18));
@@ -163,7 +163,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J7_StartARaceLoadsTheTrackTheme()
+    public void StartARaceLoadsTheTrackTheme()
     {
         (int mode, int track, string scene)[] races =
         {
@@ -183,7 +183,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J8_SettingsCreditsAndPacksOpenAndCloseTwice()
+    public void SettingsCreditsAndPacksOpenAndCloseTwice()
     {
         Play.Menu();
         for (int i = 0; i < 2; i++)
@@ -209,7 +209,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J9_RatingPopUpsSwapAndClose()
+    public void RatingPopUpsSwapAndClose()
     {
         Play.Menu();
         Play.Do("Tween_PopUp.Tween_Rate1In", "wait 1");
@@ -224,7 +224,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J10_SignInTextFollowsTheSignInService()
+    public void SignInTextFollowsTheSignInService()
     {
         Play.Menu();
         Play.Do("wait 1.1");
@@ -240,7 +240,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J11_StoreButtonsHideForWhatIsUnlocked()
+    public void StoreButtonsHideForWhatIsUnlocked()
     {
         Play.Menu();
         MenuManager menu = MenuManager.myScript;
@@ -262,7 +262,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J12_SoundsPlayAtTheirVolumeAndFadeOut()
+    public void SoundsPlayAtTheirVolumeAndFadeOut()
     {
         Play.Menu();
         Play.Do("SoundsManager.PlaySound Blast false", "SoundsManager.PlaySound UpgradeBG true", "wait 0.9");
@@ -283,7 +283,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J13_TheInfoPanelDrawsItsLabelsAndLink()
+    public void TheInfoPanelDrawsItsLabelsAndLink()
     {
         Play.Menu();
         string shown = Play.Output("show");

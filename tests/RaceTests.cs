@@ -10,7 +10,7 @@ public class RaceTests
     }
 
     [Fact]
-    public void J14_RaceSetUpSpawnsTrackAndTruckAndShowsHelpOnTheFirstRace()
+    public void RaceSetUpSpawnsTrackAndTruckAndShowsHelpOnTheFirstRace()
     {
         Play.Menu();
         Play.Do("MenuManager.BtnAct_Level 4", "MenuManager.LoadGame", "wait 0.04");
@@ -74,7 +74,7 @@ public class RaceTests
     }
 
     [Fact]
-    public void J15_TheClockRunsAndEachStarTimeDropsATier()
+    public void TheClockRunsAndEachStarTimeDropsATier()
     {
         Play.Race(1, 4);
         Play.Do("GameManager.SetGameState 1", "wait 5");
@@ -110,7 +110,7 @@ public class RaceTests
     }
 
     [Fact]
-    public void J16_TheProgressBarFollowsTheTruckToTheEndPoint()
+    public void TheProgressBarFollowsTheTruckToTheEndPoint()
     {
         Play.Race(1, 4);
         Play.Do("drive 70", "wait 0.02");
@@ -120,7 +120,7 @@ public class RaceTests
     }
 
     [Fact]
-    public void J23_PauseFreezesTimeAndResumeOrRetryReleasesIt()
+    public void PauseFreezesTimeAndResumeOrRetryReleasesIt()
     {
         Play.Race(1, 4);
         Play.Do("GameManager.SetGameState 1", "wait 1", "PlayAreaManager.BtnAct_Pause", "wait 2");
@@ -140,7 +140,7 @@ public class RaceTests
     }
 
     [Fact]
-    public void J24_PedalButtonsSetTheirAnimation()
+    public void PedalButtonsSetTheirAnimation()
     {
         Play.Race(1, 4);
         Play.Do("PlayAreaManager.BtnAct_Accel true", "PlayAreaManager.BtnAct_Brake true");
@@ -151,7 +151,7 @@ public class RaceTests
     }
 
     [Fact]
-    public void J26_TheMineBlowsUpAndGoes()
+    public void TheMineBlowsUpAndGoes()
     {
         Play.Race(1, 4);
         Vector3 at = MineScript.myScript.transform.position;
@@ -163,7 +163,7 @@ public class RaceTests
     }
 
     [Fact]
-    public void J27_TheTextureScrollsInEachDirection()
+    public void TheTextureScrollsInEachDirection()
     {
         Play.Race(1, 4);
         OffSetScroll scroll = OffSetScroll.myScript;

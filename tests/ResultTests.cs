@@ -24,7 +24,7 @@ public class ResultTests
     }
 
     [Fact]
-    public void J17_FinishingShowsTheResultsAndSavesThem()
+    public void FinishingShowsTheResultsAndSavesThem()
     {
         NewestTrack4();
         int before = Cash;
@@ -97,7 +97,7 @@ public class ResultTests
     }
 
     [Fact]
-    public void J18_ResultsButtonsLeadOn()
+    public void ResultsButtonsLeadOn()
     {
         // From the last track, which unlocks nothing further.
         foreach ((int mode, System.Func<GameObject> screen) in new (int, System.Func<GameObject>)[]
@@ -128,7 +128,7 @@ public class ResultTests
     }
 
     [Fact]
-    public void J19_DamageLowersHealthRoundingHalvesToEven()
+    public void DamageLowersHealthRoundingHalvesToEven()
     {
         Play.Race(1, 4);
         Play.Do("GameManager.SetGameState 1", "GameManager.ApplyDamage 25", "wait 0.6");
@@ -145,7 +145,7 @@ public class ResultTests
     }
 
     [Fact]
-    public void J20_HealthGoneBlowsUpTheTruckAndShowsTheCrashScreen()
+    public void HealthGoneBlowsUpTheTruckAndShowsTheCrashScreen()
     {
         Play.Race(1, 4);
         Play.Do("GameManager.SetGameState 1", "drive 40", "wait 0.1", "GameManager.ApplyDamage 100");
@@ -162,7 +162,7 @@ public class ResultTests
     }
 
     [Fact]
-    public void J21_HittingRoundsRespawnAndEndWithTheStarsCollected()
+    public void HittingRoundsRespawnAndEndWithTheStarsCollected()
     {
         Play.Race(1, 12);
         Play.Do("PlayAreaManager.Panel_Out", "GameManager.SetGameState 1", "touch StarC2", "touch StarC2");
@@ -191,7 +191,7 @@ public class ResultTests
     }
 
     [Fact]
-    public void J22_TimeUpShowsTheTimeUpScreen()
+    public void TimeUpShowsTheTimeUpScreen()
     {
         Play.Race(1, 4);
         Play.Do("GameManager.Call_LF");
