@@ -30,8 +30,8 @@ public class GameManager : MonoBehaviour
 		[HideInInspector]
 		public float TimeInSec;
 
-		int min, Sec, MilliSec;
-		int TempCoins;
+		int min, Sec, Hundredths;
+		int LastAwardCoins;
 
 		public Image HealthBar_Green;
 		public Text Text_Health;
@@ -83,7 +83,7 @@ public class GameManager : MonoBehaviour
 
 			// Sel_Vehicle is one-based, so 0 or any value above Players.Length throws. The copy
 			// spawns at the prefab's own local position and rotation.
-			MyPlayer = (GameObject)Instantiate(Players[Sel_Vehicle-1].gameObject, Players[Sel_Vehicle-1].gameObject.transform.localPosition, Players[Sel_Vehicle-1].gameObject.transform.localRotation);
+			MyPlayer = Instantiate(Players[Sel_Vehicle-1].gameObject, Players[Sel_Vehicle-1].gameObject.transform.localPosition, Players[Sel_Vehicle-1].gameObject.transform.localRotation);
 			SlideCameraNew.myScript.AssignTarget (MyPlayer);
 			VehicleTilt.myScript.MyVehicle = MyPlayer;
 
@@ -114,8 +114,7 @@ public class GameManager : MonoBehaviour
 
 		public int GetCoins()
 		{
-				int Cash = PlayerPrefs.GetInt (MyGamePrefs.TotalCash);
-				return Cash;
+				return PlayerPrefs.GetInt (MyGamePrefs.TotalCash);
 		}
 
 		/// <summary>
@@ -136,15 +135,15 @@ public class GameManager : MonoBehaviour
 				TimeInSec += Time.deltaTime;
 
 				// Minutes and seconds come from the time rounded up. For example, 65.25 s gives
-				// 66, so min is 1 and Sec is 6, and MilliSec is the hundredths, 6525 % 100 = 25,
+				// 66, so min is 1 and Sec is 6, and Hundredths is 6525 % 100 = 25,
 				// shown as "01:06:25s".
 				min = Mathf.CeilToInt (TimeInSec)/60;
 				Sec = Mathf.CeilToInt (TimeInSec)%60;
-				MilliSec = Mathf.CeilToInt (TimeInSec*100)%100;
+				Hundredths = Mathf.CeilToInt (TimeInSec*100)%100;
 
 				// This text is also saved as the best-time string, so changing the format changes
 				// the stored records.
-				Text_CurrentTime.text = "" + min.ToString("00") + ":" + Sec.ToString("00") + ":" + MilliSec.ToString("00") + "s";
+				Text_CurrentTime.text = "" + min.ToString("00") + ":" + Sec.ToString("00") + ":" + Hundredths.ToString("00") + "s";
 
 				// This runs every frame the condition holds and stops only once CurrentStarCount
 				// is 0.
@@ -183,10 +182,10 @@ public class GameManager : MonoBehaviour
 				}
 		}
 
-		public void CheckGameType(int _count)
+		public void CheckGameType(int _mode)
 		{
 				// Unknown values leave GameType unchanged.
-				switch (_count) 
+				switch (_mode) 
 				{
 				case 1:
 						GameType = GameTypes.Carrer;
@@ -235,28 +234,26 @@ public class GameManager : MonoBehaviour
 				// The stars pref is a string holding one digit per level, at index level number -
 				// 1. Only the first digit of the count is stored, so counts must be 0 to 9. A
 				// saved value is only ever raised, never lowered.
-				char[] Ch = PlayerPrefs.GetString(MyGamePrefs.Level_Stars).ToCharArray();
-				string E = LevelManager.myScript.CurrentStarCount.ToString();
-				char[] Ch1 = E.ToCharArray();
-				print("" + (int.Parse(Ch1[0].ToString())));
-				if( int.Parse(Ch[PlayerPrefs.GetInt(MyGamePrefs.Selected_LevelNo)-1].ToString()) < LevelManager.myScript.CurrentStarCount)
+				char[] StarsArray = PlayerPrefs.GetString(MyGamePrefs.Level_Stars).ToCharArray();
+				char[] CountDigits = LevelManager.myScript.CurrentStarCount.ToString().ToCharArray();
+				print("" + (int.Parse(CountDigits[0].ToString())));
+				if( int.Parse(StarsArray[PlayerPrefs.GetInt(MyGamePrefs.Selected_LevelNo)-1].ToString()) < LevelManager.myScript.CurrentStarCount)
 				{
-					Ch[PlayerPrefs.GetInt(MyGamePrefs.Selected_LevelNo)-1]= Ch1[0];
-					PlayerPrefs.SetString(MyGamePrefs.Level_Stars, new string(Ch));
-					print(Ch1[0]);
+					StarsArray[PlayerPrefs.GetInt(MyGamePrefs.Selected_LevelNo)-1]= CountDigits[0];
+					PlayerPrefs.SetString(MyGamePrefs.Level_Stars, new string(StarsArray));
+					print(CountDigits[0]);
 				}	
 			}
 			else
 			{
-				char[] Ch = PlayerPrefs.GetString(MyGamePrefs.Level_StarsVs).ToCharArray();
-				string E = LevelManager.myScript.CurrentStarCount.ToString();
-				char[] Ch1 = E.ToCharArray();
-				print("" + (int.Parse(Ch1[0].ToString())));
-				if( int.Parse(Ch[PlayerPrefs.GetInt(MyGamePrefs.Selected_LevelNoVs)-1].ToString()) < LevelManager.myScript.CurrentStarCount)
+				char[] StarsArray = PlayerPrefs.GetString(MyGamePrefs.Level_StarsVs).ToCharArray();
+				char[] CountDigits = LevelManager.myScript.CurrentStarCount.ToString().ToCharArray();
+				print("" + (int.Parse(CountDigits[0].ToString())));
+				if( int.Parse(StarsArray[PlayerPrefs.GetInt(MyGamePrefs.Selected_LevelNoVs)-1].ToString()) < LevelManager.myScript.CurrentStarCount)
 				{
-					Ch[PlayerPrefs.GetInt(MyGamePrefs.Selected_LevelNoVs)-1]= Ch1[0];
-					PlayerPrefs.SetString(MyGamePrefs.Level_StarsVs, new string(Ch));
-					print(Ch1[0]);
+					StarsArray[PlayerPrefs.GetInt(MyGamePrefs.Selected_LevelNoVs)-1]= CountDigits[0];
+					PlayerPrefs.SetString(MyGamePrefs.Level_StarsVs, new string(StarsArray));
+					print(CountDigits[0]);
 				}	
 			}
 			
@@ -520,7 +517,7 @@ public class GameManager : MonoBehaviour
 				SetCoinsText ();
 
 				// Keeps the latest award for DoubleVideoReward, which adds it once more.
-				TempCoins = CoinsToAdd;
+				LastAwardCoins = CoinsToAdd;
 		}
 
 	public void BtnAct_Home()
@@ -544,7 +541,7 @@ public class GameManager : MonoBehaviour
 
 		public void DoubleVideoReward()
 		{
-				AddCoins(TempCoins);
+				AddCoins(LastAwardCoins);
 
 				if(Tween_LC.myScript != null)
 				{
@@ -555,7 +552,7 @@ public class GameManager : MonoBehaviour
 
 				if(MyAdsManager.myScript != null)
 				{
-						MyAdsManager.myScript.ShowToastMsg("Double Reward of " + TempCoins + " Coins are Added Succesfully!");
+						MyAdsManager.myScript.ShowToastMsg("Double Reward of " + LastAwardCoins + " Coins are Added Succesfully!");
 				}
 		}
 
@@ -565,8 +562,7 @@ public class GameManager : MonoBehaviour
 				{
 						// Mathf.Round rounds halves to even, so 12.5 costs 12 and 12.6 costs 13.
 						// Nothing caps health at 100 if a negative value is passed.
-						float Temp = Mathf.Round(_value);
-						Health -= (int)(Temp);
+						Health -= (int)Mathf.Round(_value);
 						Text_Health.text = "" + Health + "%";
 						// The bar fill is health over 100, so 75 eases to 0.75 over 0.5 s.
 						ValueTo.SetValueTo(HealthBar_Green.gameObject, (Health/100.0f), 0.5f, 0.0f, iTween.EaseType.linear);
