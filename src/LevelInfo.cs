@@ -24,7 +24,7 @@ public class LevelInfo : MonoBehaviour
     public GameObject Point_Start, Point_End;
     [HideInInspector]
     public int RoundsCount, CollectedStars;
-    int TempCountTime, TempStarCount = 4;
+    int TargetTimeCount, TargetStarCount = 4;
 
 
     void Awake()
@@ -71,21 +71,21 @@ public class LevelInfo : MonoBehaviour
     public void Set_Timer()
     {
         print("Here");
-        TempCountTime++;
-        if (TempCountTime <= 3)
+        TargetTimeCount++;
+        if (TargetTimeCount <= 3)
         {
-            LevelManager.myScript.CurrentTargetTime = LevelStarTimes[TempCountTime - 1];
-            TempStarCount--;
-            LevelManager.myScript.CurrentStarCount = TempStarCount;
+            LevelManager.myScript.CurrentTargetTime = LevelStarTimes[TargetTimeCount - 1];
+            TargetStarCount--;
+            LevelManager.myScript.CurrentStarCount = TargetStarCount;
             LevelManager.myScript.Set_Stars(LevelManager.myScript.CurrentStarCount);
 
             // Rounded up to whole seconds, then split by integer division: 75.3 s becomes 76,
             // shown as 01:16.
-            float minutes = Mathf.CeilToInt(LevelStarTimes[TempCountTime - 1]) / 60;
-            float seconds = Mathf.CeilToInt(LevelStarTimes[TempCountTime - 1]) % 60;
-            float miliseconds = Mathf.CeilToInt(LevelStarTimes[TempCountTime - 1]*100) % 100;
-            GameManager.myScript.Text_TargetTime.text = string.Empty + minutes.ToString("00") + ":" + seconds.ToString("00")+":"+miliseconds.ToString("00")+"s";
-            print("Temp Count : " + TempCountTime);
+            float minutes = Mathf.CeilToInt(LevelStarTimes[TargetTimeCount - 1]) / 60;
+            float seconds = Mathf.CeilToInt(LevelStarTimes[TargetTimeCount - 1]) % 60;
+            float hundredths = Mathf.CeilToInt(LevelStarTimes[TargetTimeCount - 1]*100) % 100;
+            GameManager.myScript.Text_TargetTime.text = string.Empty + minutes.ToString("00") + ":" + seconds.ToString("00")+":"+hundredths.ToString("00")+"s";
+            print("Temp Count : " + TargetTimeCount);
         }
         else
         {

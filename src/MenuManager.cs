@@ -40,7 +40,7 @@ public class MenuManager : MonoBehaviour {
 	
 	public Text[] Text_TotalCash;
 	
-	private int _tempcount;
+	private int _selectedTrack;
 	
 	/// <summary>
 	/// Awake runs before any Start, so the prefs that Start and the track buttons read are already
@@ -340,17 +340,17 @@ public class MenuManager : MonoBehaviour {
 		// Restores normal time in case it was left at 0.
 		Time.timeScale = 1.0f;
 		// Mode 1 reads the single selection and mode 2 the versus one. Any other mode reuses
-		// _tempcount from an earlier call.
+		// _selectedTrack from an earlier call.
 		if(PlayerPrefs.GetInt(MyGamePrefs.Selected_GameMode) == 1)
-       		 _tempcount = PlayerPrefs.GetInt(MyGamePrefs.Selected_LevelNo);
+       		 _selectedTrack = PlayerPrefs.GetInt(MyGamePrefs.Selected_LevelNo);
 		else if (PlayerPrefs.GetInt(MyGamePrefs.Selected_GameMode) == 2)
-			_tempcount = PlayerPrefs.GetInt (MyGamePrefs.Selected_LevelNoVs);
+			_selectedTrack = PlayerPrefs.GetInt (MyGamePrefs.Selected_LevelNoVs);
 		// A track in no theme list leaves SceneName at its previous value.
-		if (MyGamePrefs.Theme1Levels.Contains (_tempcount))
+		if (MyGamePrefs.Theme1Levels.Contains (_selectedTrack))
     	    LoadingManager.SceneName = "1_Game_Desert";
-    	else if (MyGamePrefs.Theme2Levels.Contains (_tempcount))
+    	else if (MyGamePrefs.Theme2Levels.Contains (_selectedTrack))
     	    LoadingManager.SceneName = "2_Game_Snow";
-    	else if (MyGamePrefs.Theme3Levels.Contains (_tempcount))
+    	else if (MyGamePrefs.Theme3Levels.Contains (_selectedTrack))
     	    LoadingManager.SceneName = "3_Game_Greenery";
 		
 		
