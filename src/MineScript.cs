@@ -14,7 +14,7 @@ public class MineScript : MonoBehaviour {
 	/// mine destroyed below.
 	/// </summary>
 	public void MineBlast(){
-		GameObject obj = Instantiate(BlastPart, Vector3.zero, Quaternion.identity) as GameObject;
+		GameObject obj = Instantiate(BlastPart, Vector3.zero, Quaternion.identity);
 		obj.transform.parent = gameObject.transform;
 		obj.transform.localPosition = Vector3.zero;
 		obj.transform.parent = null;		

@@ -21,7 +21,7 @@ public class VehicleDamage : MonoBehaviour
     /// </summary>
     public void VehicleBlast()
     {
-        GameObject obj = Instantiate(BlastPart, Vector3.zero, Quaternion.identity) as GameObject;
+        GameObject obj = Instantiate(BlastPart, Vector3.zero, Quaternion.identity);
         obj.transform.parent = gameObject.transform;
         obj.transform.localPosition = Vector3.zero;
         obj.transform.parent = null;
