@@ -55,8 +55,6 @@ public class Tween_Mode : MonoBehaviour
         iTween.ScaleTo(Btn_Vs.gameObject, iTween.Hash("x", 1, "y", 1, "time", 0.25f, "delay", 1.25f, "easeType", iTween.EaseType.spring, "islocal", true));
         iTween.ScaleTo(Btn_MP.gameObject, iTween.Hash("x", 1, "y", 1, "time", 0.25f, "delay", 1.5f, "easeType", iTween.EaseType.spring, "islocal", true));
         iTween.ScaleTo(Btn_MG.gameObject, iTween.Hash("x", 1, "y", 1, "time", 0.25f, "delay", 1.75f, "easeType", iTween.EaseType.spring, "islocal", true));
-        // Same tween as the line above on the same button.
-        iTween.ScaleTo(Btn_MG.gameObject, iTween.Hash("x", 1, "y", 1, "time", 0.25f, "delay", 1.75f, "easeType", iTween.EaseType.spring, "islocal", true));
         iTween.ScaleTo(Btn_UnlockAllL.gameObject, iTween.Hash("x", 1, "y", 1, "time", 0.25f, "delay", 1.75f, "easeType", iTween.EaseType.spring, "islocal", true));
         iTween.ScaleTo(Btn_Back.gameObject, iTween.Hash("x", 1, "y", 1, "time", 0.25f, "delay", 1.75f, "easeType", iTween.EaseType.spring, "islocal", true));
 
